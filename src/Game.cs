@@ -74,7 +74,7 @@ public class Game : MonoBehaviour
 
     public void StopMatch()
     {
-        
+        match.StopGame();
     }
 
     public void ShowMainMenu()

@@ -73,7 +73,19 @@ public class Match : MonoBehaviour
     /// </summary>
     public void StopGame()
     {
+        if (_frame == null)
+        {
+            return;
+        }
+
         Dictionary<string, object> analyticData = null;
+
+        // Read before the frame is cleared, to tell a finished match from an aborted one.
+        bool completed = _frame.IsCompleted && _frame.IsLast;
+
+        // Cleared before StopGame is raised, as its handlers stop the match again.
+        _frame.Stop();
+        _frame = null;
 
 		Events.Raise(new StopGame());
 
@@ -92,15 +104,6 @@ public class Match : MonoBehaviour
 			}
 		}
 
-        // Read before the frame is cleared, to tell a finished match from an aborted one.
-        bool completed = _frame != null && _frame.IsCompleted && _frame.IsLast;
-
-        if (_frame != null)
-        {
-            _frame.Stop();
-            _frame = null;
-		}
-
         if (completed)
         {
             Analytics.CustomEvent("Match:Done", analyticData);
@@ -115,7 +118,7 @@ public class Match : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-		// Escape opens the end menu without stopping the match.
+		// Escape stops the match and opens the end menu.
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
             Game.Instance.ShowMainMenu();

@@ -27,3 +27,13 @@ public class NewThrow
 public class ReadyForThrow
 {
 }
+
+public class ThrowDone
+{
+    public ThrowDone(int hitsCount, bool[] hits, bool isClean, bool isSplit)
+    {
+        Result = new ThrowResult { HitsCount = hitsCount, Hits = hits, IsClean = isClean, IsSplit = isSplit };
+    }
+
+    public ThrowResult Result { get; private set; }
+}

@@ -1,0 +1,6 @@
+// Stand-in for UnityEngine.Collision: the payload of OnCollisionEnter.
+namespace UnityEngine;
+
+public class Collision
+{
+}

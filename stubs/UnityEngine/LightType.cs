@@ -1,0 +1,7 @@
+// Stand-in for UnityEngine.LightType.
+namespace UnityEngine;
+
+public enum LightType
+{
+    Directional
+}
