@@ -18,6 +18,8 @@ public class BowlingHost
     private Queue<string> _tokens;
     private string _ball;
     private Quaternion _facing;
+    private float _away;
+    private float _swing;
     private float _menuTime;
     private float _end;
     private bool _ended;
@@ -82,6 +84,7 @@ public class BowlingHost
         human = New("Player1").AddComponent<HumanPlayer>();
         human.ballPrefab = ball;
         human.head = Head(human.transform);
+        _facing = human.head.rotation;
         human.buttonInput = Strategy<ButtonInputStrategy>("ButtonInput", null);
         human.timedInput = Strategy<TimedInputStrategy>("TimedInput", null);
         Transform pivot = New("ControllerPivot", human.transform, new Vector3(0.25f, 1.2f, 0.2f)).transform;
@@ -113,6 +116,7 @@ public class BowlingHost
         game.gameEndMenu = New("GameEndMenu").AddComponent<GameEndMenu>();
         game.gameEndMenu.gameObject.SetActive(false);
         game.ingameMenu = New("InputMenu").AddComponent<InputMenu>();
+        game.ingameMenu.player = human;
         game.ingameMenu.gameObject.SetActive(false);
 
         New("BallCleaner").AddComponent<BallCleaner>();
@@ -124,7 +128,6 @@ public class BowlingHost
     {
         Transform head = New("Head", player, new Vector3(0f, 1.6f, 0f)).transform;
         head.LookAt(deck.transform.GetChild(0).position);
-        _facing = head.rotation;
         return head;
     }
 
@@ -173,6 +176,12 @@ public class BowlingHost
             ReadTokens();
         }
         Input.axes["Fire1"] = _ball != null ? 1f : 0f;
+        human.head.rotation = _away > 0f ? Quaternion.Euler(0f, 90f, 0f) * _facing : _facing;
+        _away -= Delta;
+        bool swinging = _ball != null && _away <= 0f && human.HasBall && human.controllerInput.gameObject.activeSelf;
+        _swing = swinging ? _swing + Delta : 0f;
+        GvrController.Orientation = Quaternion.Euler(60f - 180f * Math.Min(_swing, 0.5f), 0f, 0f);
+        GvrController.TouchDown = _swing > 0.5f;
         PlayerLoop.Frame(Delta);
         Input.keysDown.Clear();
         if (Time.time > _end)
@@ -198,7 +207,19 @@ public class BowlingHost
                 Input.keysDown.Add(KeyCode.Escape);
                 return;
             }
-            _ball = _tokens.Dequeue();
+            string token = _tokens.Dequeue();
+            if (token == "away")
+            {
+                _away = 1f;
+            }
+            else if (char.IsDigit(token[0]))
+            {
+                _ball = token;
+            }
+            else
+            {
+                game.ingameMenu.SelectInputMode(Enum.Parse<InputMode>(token, true));
+            }
         }
     }
 

@@ -25,7 +25,7 @@ public class ControllerInputStrategy : BaseInputStrategy
     public override void OnBallTaken()
     {
         base.OnBallTaken();
-       
+        _lastPos = player.Ball.transform.position;
     }
 
     void Update ()
@@ -49,8 +49,7 @@ public class ControllerInputStrategy : BaseInputStrategy
         if (player.HasBall)
         {
             var ball = player.Ball;
-            // Smooths the ball's frame-to-frame speed; the first frame after taking a ball uses a
-            // stale _lastPos.
+            // Smooths the ball's frame-to-frame speed.
             var speed = (ball.transform.position - _lastPos) / Time.deltaTime;
             _lastPos = ball.transform.position;
             _velocity = Vector3.Lerp(_velocity, speed, Time.deltaTime / (0.25f + Time.deltaTime) * 2);
