@@ -208,11 +208,16 @@ public class BowlingHost
                 return;
             }
             string token = _tokens.Dequeue();
+            if (token == "esc")
+            {
+                Input.keysDown.Add(KeyCode.Escape);
+                return;
+            }
             if (token == "away")
             {
                 _away = 1f;
             }
-            else if (char.IsDigit(token[0]))
+            else if (token == "out" || char.IsDigit(token[0]))
             {
                 _ball = token;
             }
@@ -224,13 +229,20 @@ public class BowlingHost
     }
 
     /// <summary>
-    /// The ball touches the lane, knocks down the next standing pins in slot order, and reaches the
-    /// back of the deck.
+    /// The ball touches the lane, then leaves it, or knocks down the next standing pins in slot
+    /// order and reaches the back of the deck.
     /// </summary>
     private void Roll(Ball ball)
     {
         Console.WriteLine("Ball rolls " + ball.Body.velocity);
         ball.gameObject.SendMessage("OnCollisionEnter", new Collision());
+        if (_ball == "out")
+        {
+            UnityEngine.Object.FindObjectOfType<BallCleaner>().gameObject.SendMessage("OnTriggerEnter", ball.GetComponent<Collider>());
+            UnityEngine.Object.Destroy(ball.gameObject);
+            _ball = null;
+            return;
+        }
         foreach (Pin pin in deck.Pins.Where(p => p != null && !p.IsShotdown()).Take(int.Parse(_ball)).ToList())
         {
             pin.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
@@ -255,6 +267,13 @@ public class BowlingHost
             return;
         }
         _menuTime = 0f;
+        if (_tokens.Count > 0 && _tokens.Peek() == "again")
+        {
+            _tokens.Dequeue();
+            Console.WriteLine("Player picks: play again");
+            game.StartMatch();
+            return;
+        }
         Console.WriteLine("Player picks: main menu");
         game.LeaveToMainMenu();
         End();

@@ -271,6 +271,7 @@ public class Deck : MonoBehaviour
             }
         }
 
+        cleaner.Clean();
         Debug.Log("Cleaned from Cleaning");
 
         // Reports a clean sweep when no pin was left standing.

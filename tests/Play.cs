@@ -12,12 +12,17 @@ public static class Play
 {
     public static string Run(params string[] args)
     {
+        return Capture(() => new BowlingHost(args).Run());
+    }
+
+    public static string Capture(Action play)
+    {
         TextWriter console = Console.Out;
         StringWriter output = new StringWriter();
         Console.SetOut(output);
         try
         {
-            new BowlingHost(args).Run();
+            play();
         }
         finally
         {
