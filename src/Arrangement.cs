@@ -45,13 +45,12 @@ public class Arrangement
     {
         this._groups.Clear();
         Array.Clear(this._adjucentData, 0, 10);
-        // Starts at index 1, so the pin in the first slot is never put in a group.
-        for (int i = 1; i < this._adjacentCells.Length; i++)
+        for (int i = 0; i < this._adjacentCells.Length; i++)
         {
             if (this.Pins[i] != null)
             {
-                // A pin joins the first already-grouped neighbour's group; two groups that meet
-                // later are not merged.
+                // A pin joins the first already-grouped neighbour's group; the other groups it
+                // touches join that group.
                 Group group = this.GetGroup(i);
                 if (group == null)
                 {
@@ -62,11 +61,25 @@ public class Arrangement
                 }
                 group.pins.Add(this.Pins[i]);
                 this._adjucentData[i] = group;
+                foreach (int cell in this._adjacentCells[i].Cells)
+                {
+                    Group other = this._adjucentData[cell - 1];
+                    if (other != null && other != group)
+                    {
+                        group.pins.AddRange(other.pins);
+                        this._groups.Remove(other);
+                        for (int j = 0; j < this._adjucentData.Length; j++)
+                        {
+                            if (this._adjucentData[j] == other)
+                            {
+                                this._adjucentData[j] = group;
+                            }
+                        }
+                    }
+                }
             }
         }
-        // Sorting by size compares the size field, which nothing here sets, so the order depends
-        // only on how the sort treats equal keys.
-        this._groups.Sort( (x, y) => { return -x.size.CompareTo(y.size); });
+        this._groups.Sort( (x, y) => { return -x.pins.Count.CompareTo(y.pins.Count); });
     }
 
     /// <summary>
