@@ -202,12 +202,7 @@ public class BowlingHost
     {
         while (_ball == null)
         {
-            if (_tokens.Count == 0)
-            {
-                Input.keysDown.Add(KeyCode.Escape);
-                return;
-            }
-            string token = _tokens.Dequeue();
+            string token = _tokens.Count > 0 ? _tokens.Dequeue() : "esc";
             if (token == "esc")
             {
                 Input.keysDown.Add(KeyCode.Escape);
