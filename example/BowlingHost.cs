@@ -20,7 +20,7 @@ public class BowlingHost
     private Quaternion _facing;
     private float _away;
     private float _swing;
-    private float _menuTime;
+    private float _menuShown;
     private float _end;
     private bool _ended;
 
@@ -235,16 +235,17 @@ public class BowlingHost
         {
             UnityEngine.Object.FindObjectOfType<BallCleaner>().gameObject.SendMessage("OnTriggerEnter", ball.GetComponent<Collider>());
             UnityEngine.Object.Destroy(ball.gameObject);
-            _ball = null;
-            return;
         }
-        foreach (Pin pin in deck.Pins.Where(p => p != null && !p.IsShotdown()).Take(int.Parse(_ball)).ToList())
+        else
         {
-            pin.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
-            pin.gameObject.SendMessage("OnCollisionEnter", new Collision());
-            ball.gameObject.SendMessage("OnCollisionEnter", new Collision());
+            foreach (Pin pin in deck.Pins.Where(p => p != null && !p.IsShotdown()).Take(int.Parse(_ball)).ToList())
+            {
+                pin.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
+                pin.gameObject.SendMessage("OnCollisionEnter", new Collision());
+                ball.gameObject.SendMessage("OnCollisionEnter", new Collision());
+            }
+            deck.gameObject.SendMessage("OnTriggerEnter", ball.GetComponent<Collider>());
         }
-        deck.gameObject.SendMessage("OnTriggerEnter", ball.GetComponent<Collider>());
         _ball = null;
     }
 
@@ -253,15 +254,15 @@ public class BowlingHost
     /// </summary>
     private void Menu()
     {
-        if (_menuTime == 0f)
+        if (_menuShown == 0f)
         {
-            _menuTime = Time.time;
+            _menuShown = Time.time;
         }
-        if (Time.time < _menuTime + 0.5f)
+        if (Time.time < _menuShown + 0.5f)
         {
             return;
         }
-        _menuTime = 0f;
+        _menuShown = 0f;
         if (_tokens.Count > 0 && _tokens.Peek() == "again")
         {
             _tokens.Dequeue();
