@@ -45,6 +45,11 @@ public class Game : MonoBehaviour
 		Events.Subscribe<StopGame>(OnMatchDone);
     }
 
+    void OnDestroy()
+    {
+        Events.Unsubscribe<StopGame>(OnMatchDone);
+    }
+
 	private void OnMatchDone(StopGame data)
 	{
 		ShowMainMenu();

@@ -15,6 +15,8 @@ public class ScoreBoardUI : MonoBehaviour {
 
     void OnDestroy() {
         Events.Unsubscribe<StartGame>(OnStartGame);
+        Events.Unsubscribe<StopGame>(OnStopGame);
+        Events.Unsubscribe<ThrowResult>(OnThrow);
     }
 
     void OnStopGame(StopGame data) {
