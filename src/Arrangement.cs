@@ -91,10 +91,10 @@ public class Arrangement
         for (int i = 0; i < cells.Length; i++)
         {
             // Neighbour numbers are 1-based, so subtract one to index the assignment array.
-            int num2 = cells[i] - 1;
-            if (this._adjucentData[num2] != null)
+            int neighbour = cells[i] - 1;
+            if (this._adjucentData[neighbour] != null)
             {
-                return this._adjucentData[num2];
+                return this._adjucentData[neighbour];
             }
         }
         return null;

@@ -8,8 +8,8 @@ public class BallCleaner : MonoBehaviour
 	/// </summary>
 	private void OnTriggerEnter(Collider collider)
 	{
-		Ball component = collider.GetComponent<Ball>();
-		if (component != null)
+		Ball ball = collider.GetComponent<Ball>();
+		if (ball != null)
 		{
 			Match match = FindObjectOfType<Match>();
             Debug.LogWarning("OUT OF FUCK'N MAP");

@@ -231,10 +231,10 @@ public class Deck : MonoBehaviour
     /// </summary>
     private void OnTriggerEnter(Collider collider)
     {
-        Ball component = collider.GetComponent<Ball>();
-        if (component != null)
+        Ball ball = collider.GetComponent<Ball>();
+        if (ball != null)
         {
-            Destroy(component.gameObject);
+            Destroy(ball.gameObject);
             Clean();
         }
     }

@@ -45,7 +45,7 @@ public class ScoreBoardUI : MonoBehaviour {
         UpdateScore();
     }
 
-    void OnThrow(ThrowResult a) {
+    void OnThrow(ThrowResult data) {
         // Invoke finds the method by name, so renaming UpdateScore breaks this refresh.
         Invoke("UpdateScore", 0.5f);
     }
