@@ -43,7 +43,7 @@ public class BtnPlayer : APlayer
             return;
         }
 
-        _ball = (Ball)Instantiate(ballPrefab, Vector3.zero, Quaternion.identity);
+        _ball = Instantiate(ballPrefab, Vector3.zero, Quaternion.identity);
         _ball.transform.SetParent(hand, false);
 
         Debug.Log("Ball created");

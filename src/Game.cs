@@ -98,7 +98,7 @@ public class Game : MonoBehaviour
 		ScreenManager manager = ScreenManager.Instance;
 		if (manager != null)
 		{
-			ScreenManager.Instance.LoadScene("MainMenu");
+			manager.LoadScene("MainMenu");
 		}
 		else
 		{

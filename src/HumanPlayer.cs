@@ -127,7 +127,7 @@ public class HumanPlayer : APlayer
             return;
         }
                 
-        _ball = (Ball)Instantiate(ballPrefab, Vector3.zero, Quaternion.identity);
+        _ball = Instantiate(ballPrefab, Vector3.zero, Quaternion.identity);
         _ball.transform.SetParent(_input.hand, false);
 
         _input.OnBallTaken();
