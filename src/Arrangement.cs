@@ -44,7 +44,7 @@ public class Arrangement
     public void Clusterize()
     {
         this._groups.Clear();
-        Array.Clear(this._adjucentData, 0, 10);
+        Array.Clear(this._adjucentData, 0, this._adjucentData.Length);
         for (int i = 0; i < this._adjacentCells.Length; i++)
         {
             if (this.Pins[i] != null)

@@ -52,7 +52,7 @@ public class ControllerInputStrategy : BaseInputStrategy
             // Smooths the ball's frame-to-frame speed.
             var speed = (ball.transform.position - _lastPos) / Time.deltaTime;
             _lastPos = ball.transform.position;
-            _velocity = Vector3.Lerp(_velocity, speed, Time.deltaTime / (0.25f + Time.deltaTime) * 2);
+            _velocity = Vector3.Lerp(_velocity, speed, Time.deltaTime / (_accTime + Time.deltaTime) * 2);
         }
 
         if (player.HasBall && !_throwing)
